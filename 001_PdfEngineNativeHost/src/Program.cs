@@ -17,7 +17,9 @@ public static class Program
         RunAsync(args, Console.OpenStandardInput(), Console.OpenStandardOutput(), new HostOptions
         {
             WorkDir = Path.Combine(Path.GetTempPath(), $"DaldaVan.BrowserHost-{Environment.ProcessId}"),
-            DefaultSaveDir = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments),
+            // Not verified: a Documents folder that does not exist yet is created on the first save.
+            DefaultSaveDir = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments,
+                Environment.SpecialFolderOption.DoNotVerify),
         });
 
     /// <summary>

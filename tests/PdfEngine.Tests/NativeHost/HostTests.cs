@@ -75,7 +75,7 @@ public sealed class HostTests : IDisposable
         Assert.Equal([urls[1]], reply["failures"]!.AsArray().Select(f => (string?)f));
         Assert.Equal(Path.Combine(_options.DefaultSaveDir, "Alpha.pdf"), (string?)reply["path"]);
         var saved = PdfDocument.Load(File.ReadAllBytes((string)reply["path"]!));
-        Assert.Equal(2, saved.PageCount);
+        Assert.Equal([300.0, 400.0], Enumerable.Range(0, saved.PageCount).Select(i => saved.GetPage(i).MediaBox.Width));
         Assert.False(Directory.Exists(_options.WorkDir));
     }
 
