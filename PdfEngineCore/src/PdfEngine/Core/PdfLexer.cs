@@ -14,7 +14,6 @@ public sealed class PdfLexer(byte[] data, PdfDocument? document = null)
 
     public byte[] Data { get; } = data;
     public int Position { get; set; }
-    public bool AtEnd { get { SkipWhitespace(); return Position >= Data.Length; } }
 
     public static bool IsWhitespace(byte b) => b is 0 or 9 or 10 or 12 or 13 or 32;
     public static bool IsDelimiter(byte b) => b is (byte)'(' or (byte)')' or (byte)'<' or (byte)'>' or (byte)'[' or (byte)']'
@@ -44,12 +43,6 @@ public sealed class PdfLexer(byte[] data, PdfDocument? document = null)
         PdfKeyword k => throw new PdfException($"unexpected '{k.Value}' at offset {Position}"),
         var o => o,
     };
-
-    /// <summary>Reads the keyword <paramref name="keyword"/> or fails.</summary>
-    public void Expect(string keyword)
-    {
-        if (ReadObject() is not PdfKeyword k || k.Value != keyword) throw new PdfException($"expected '{keyword}' at offset {Position}");
-    }
 
     private PdfObject? ReadObject(int depth)
     {

@@ -63,7 +63,6 @@ public sealed class PdfString(byte[] bytes, bool isHex = false) : PdfObject
     private const string DocHigh = "\u2022\u2020\u2021\u2026\u2014\u2013\u0192\u2044\u2039\u203A\u2212\u2030\u201E\u201C\u201D\u2018" +
                                    "\u2019\u201A\u2122\uFB01\uFB02\u0141\u0152\u0160\u0178\u017D\u0131\u0142\u0153\u0161\u017E\uFFFD\u20AC";
 
-    public override string ToString() => Text;
 }
 
 /// <summary>A name, held without its slash and with #xx escapes decoded.</summary>
@@ -72,14 +71,12 @@ public sealed class PdfName(string value) : PdfObject
     public string Value { get; } = value;
     public override bool Equals(object? obj) => obj is PdfName n && n.Value == Value;
     public override int GetHashCode() => Value.GetHashCode();
-    public override string ToString() => "/" + Value;
 }
 
 /// <summary>A bare keyword from the lexer: a content-stream operator or a file keyword such as obj or R.</summary>
 public sealed class PdfKeyword(string value) : PdfObject
 {
     public string Value { get; } = value;
-    public override string ToString() => Value;
 }
 
 public sealed class PdfReference(int number, int generation, PdfDocument? document) : PdfObject
@@ -89,7 +86,6 @@ public sealed class PdfReference(int number, int generation, PdfDocument? docume
     /// <summary>The document the reference resolves in; null for references read outside a document.</summary>
     public PdfDocument? Document { get; } = document;
     public override PdfObject Resolve() => Document?.ResolveObject(Number) ?? PdfNull.Instance;
-    public override string ToString() => $"{Number} {Generation} R";
 }
 
 public sealed class PdfArray : PdfObject
@@ -112,7 +108,6 @@ public sealed class PdfArray : PdfObject
 
     /// <summary>The numeric items (0 for any non-number), e.g. for a matrix or a rectangle.</summary>
     public double[] ToNumbers() => [.. Items.Select(i => (i.Resolve() as PdfNumber)?.Value ?? 0)];
-    public override string ToString() => "[" + string.Join(" ", Items) + "]";
 }
 
 public sealed class PdfDictionary : PdfObject
@@ -141,7 +136,6 @@ public sealed class PdfDictionary : PdfObject
     public PdfDictionary? GetDict(string key) => Get(key) as PdfDictionary;
     public PdfArray? GetArray(string key) => Get(key) as PdfArray;
     public PdfStream? GetStream(string key) => Get(key) as PdfStream;
-    public override string ToString() => "<<" + string.Concat(Items.Select(kv => $" /{kv.Key} {kv.Value}")) + " >>";
 }
 
 /// <summary>A stream: its dictionary and its raw (still encoded) bytes.</summary>
@@ -159,6 +153,4 @@ public sealed class PdfStream(PdfDictionary dictionary, byte[] rawData) : PdfObj
     /// </summary>
     public byte[] GetDecodedData(out string? remainingFilter, out PdfDictionary? remainingParms) =>
         PdfFilters.Decode(Dictionary, RawData, out remainingFilter, out remainingParms);
-
-    public override string ToString() => Dictionary + " stream";
 }

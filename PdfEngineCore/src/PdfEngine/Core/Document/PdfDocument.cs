@@ -86,7 +86,7 @@ public sealed class PdfDocument
                     if (key != "Parent") copy[key] = Copy(value, map);
                 // The copy leaves its old tree, so what it inherited becomes its own.
                 foreach (var key in PdfPage.InheritedKeys)
-                    if (!copy.ContainsKey(key) && page.GetInherited(key) is { } inherited) copy[key] = Copy(inherited, map);
+                    if (!copy.ContainsKey(key) && page.InheritedRaw(key) is { } inherited) copy[key] = Copy(inherited, map);
                 copy["Parent"] = pagesRef;
                 _objects[targets[i].Number] = copy;
                 kids.Add(targets[i]);

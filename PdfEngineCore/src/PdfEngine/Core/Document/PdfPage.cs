@@ -51,8 +51,10 @@ public sealed class PdfPage
     }
 
     /// <summary>The page's own value for an inheritable key, else its nearest ancestor's.</summary>
-    public PdfObject? GetInherited(string key) =>
-        Dictionary.Get(key) ?? (_inherited.TryGetValue(key, out var v) && v.Resolve() is var o && o is not PdfNull ? o : null);
+    public PdfObject? GetInherited(string key) => InheritedRaw(key)?.Resolve() is { } o and not PdfNull ? o : null;
+
+    // Unresolved, so a copy of the page can keep sharing the indirect object.
+    internal PdfObject? InheritedRaw(string key) => Dictionary[key] ?? _inherited.GetValueOrDefault(key);
 
     /// <summary>The decoded content: the /Contents stream, or the streams of its array joined by newlines.</summary>
     public byte[] GetContentBytes()
