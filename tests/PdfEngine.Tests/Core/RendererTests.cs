@@ -59,9 +59,9 @@ public class RendererTests
     }
 
     [Fact]
-    public void InlineStencilTakesFillColourAndReadingResumesAfterEI()
+    public void InlineStencilTakesFillColourAndReadingResumesAfterEIAndJunk()
     {
-        var device = Render(Page("1 0 0 rg BI /W 8 /H 1 /IM true ID \x0F EI 0 0 1 1 re f"));
+        var device = Render(Page("1 0 0 rg ] BI /W 8 /H 1 /IM true ID \x0F EI 0 0 1 1 re f 5 5 l (unterminated"));
         Assert.Equal(["BeginPage", "DrawImage", "FillPath", "EndPage"], device.Names);
         var pixels = ((RenderImage)device.Calls[1].Args[0]!).Pixels;
         // Samples 0000 1111: the zeros are painted red.

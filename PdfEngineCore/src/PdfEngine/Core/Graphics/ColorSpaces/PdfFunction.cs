@@ -11,7 +11,10 @@ internal abstract class PdfFunction
         var x = new double[input.Length];
         for (int i = 0; i < x.Length; i++)
             x[i] = 2 * i + 1 < _domain.Length ? Math.Clamp(input[i], _domain[2 * i], Math.Max(_domain[2 * i], _domain[2 * i + 1])) : input[i];
-        var y = Compute(x);
+        double[] y;
+        // Arrays shorter than the function's dimensions show up here.
+        try { y = Compute(x); }
+        catch (IndexOutOfRangeException) { throw new PdfException("a function's arrays do not match its inputs and outputs"); }
         if (_range is not null)
             for (int i = 0; i < y.Length && 2 * i + 1 < _range.Length; i++) y[i] = Math.Clamp(y[i], _range[2 * i], Math.Max(_range[2 * i], _range[2 * i + 1]));
         return y;
