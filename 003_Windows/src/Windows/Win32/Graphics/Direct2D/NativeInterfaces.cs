@@ -401,7 +401,7 @@ namespace Windows.Win32.Graphics.Direct2D.Common
     /// MethodImpl(PreserveSig) in this interface has the same effect as the PreserveSig attribute
     /// used above.
     /// </summary>
-    [System.Runtime.Versioning.SupportedOSPlatformAttribute("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatformAttribute("windows6.1")]
     [global::System.Runtime.InteropServices.ComImport, global::System.Runtime.InteropServices.Guid("2cd9069e-12e2-11dc-9fed-001143a055f9"), global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     internal interface ID2D1SimplifiedGeometrySink
     {

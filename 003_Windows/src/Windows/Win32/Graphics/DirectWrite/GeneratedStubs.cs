@@ -12,7 +12,7 @@ namespace Windows.Win32.Graphics.DirectWrite
     /// The SupportedOSPlatform attributes let the platform analyzer flag calls on older systems.
     /// They do no runtime check.
     /// </summary>
-    [System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
     [ComImport()]
     [Guid("7D97DBF7-E085-42D4-81E3-6A883BDED118")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -34,7 +34,7 @@ namespace Windows.Win32.Graphics.DirectWrite
         void GetAlphaBlendParams(IDWriteRenderingParams renderingParams, out float blendGamma, out float blendEnhancedContrast, out float blendClearTypeLevel);
     }
 
-    [System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
     [ComImport()]
     [Guid("08256209-099A-4B34-B86D-C22B110E7771")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -70,7 +70,7 @@ namespace Windows.Win32.Graphics.DirectWrite
         void GetString(uint index, PWSTR stringBuffer, uint size);
     }
 
-    [System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
     [ComImport()]
     [Guid("1EDD9491-9853-4299-898F-6432983B6F3A")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -97,7 +97,7 @@ namespace Windows.Win32.Graphics.DirectWrite
         void CreateBitmapRenderTarget(HDC hdc, uint width, uint height, out IDWriteBitmapRenderTarget renderTarget);
     }
 
-    [System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
     [ComImport()]
     [Guid("739D886A-CEF5-47DC-8769-1A8B41BEBBB0")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -118,7 +118,7 @@ namespace Windows.Win32.Graphics.DirectWrite
         unsafe void Analyze(BOOL* isSupportedFontType, DWRITE_FONT_FILE_TYPE* fontFileType, [Optional] DWRITE_FONT_FACE_TYPE* fontFaceType, out uint numberOfFaces);
     }
 
-    [System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
     [ComImport()]
     [Guid("72755049-5FF7-435D-8348-4BE97CFA6C7C")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -132,7 +132,7 @@ namespace Windows.Win32.Graphics.DirectWrite
         void GetCurrentFontFile(out IDWriteFontFile fontFile);
     }
 
-    [System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
     [ComImport()]
     [Guid("727CAD4E-D6AF-4C9E-8A08-D695B11CAA49")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -141,7 +141,7 @@ namespace Windows.Win32.Graphics.DirectWrite
         unsafe void CreateStreamFromKey(void* fontFileReferenceKey, uint fontFileReferenceKeySize, out IDWriteFontFileStream fontFileStream);
     }
 
-    [System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
     [ComImport()]
     [Guid("6D4865FE-0AB8-4D91-8F62-5DD6BE34A3E0")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -169,7 +169,7 @@ namespace Windows.Win32.Graphics.DirectWrite
         void GetLastWriteTime(out ulong lastWriteTime);
     }
 
-    [System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
     [ComImport()]
     [Guid("1A0D8438-1D97-4EC1-AEF9-A2FB86ED6ACB")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -191,7 +191,7 @@ namespace Windows.Win32.Graphics.DirectWrite
     /// every inherited method is redeclared first, in the base's native order. Reordering, removing
     /// or inserting a member shifts every later slot and calls the wrong native method.
     /// </summary>
-    [System.Runtime.Versioning.SupportedOSPlatform("windows10.0.10240")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows10.0.10240")]
     [ComImport()]
     [Guid("DA20D8EF-812A-4C43-9802-62EC4ABD7ADF")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -224,7 +224,7 @@ namespace Windows.Win32.Graphics.DirectWrite
         void GetFontFaceReference(uint listIndex, out IDWriteFontFaceReference? fontFaceReference);
     }
 
-    [System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
     [ComImport()]
     [Guid("688E1A58-5094-47C8-ADC8-FBCEA60AE92B")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -254,7 +254,7 @@ namespace Windows.Win32.Graphics.DirectWrite
         void GetNumberSubstitution(uint textPosition, out uint textLength, out IDWriteNumberSubstitution numberSubstitution);
     }
 
-    [System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
     [ComImport()]
     [Guid("5810CD44-0CA0-4701-B3FA-BEC5182AE4F6")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -273,7 +273,7 @@ namespace Windows.Win32.Graphics.DirectWrite
         void SetNumberSubstitution(uint textPosition, uint textLength, IDWriteNumberSubstitution numberSubstitution);
     }
 
-    [System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
     [ComImport()]
     [Guid("EAF3A2DA-ECF4-4D24-B644-B34F6842024B")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -289,7 +289,7 @@ namespace Windows.Win32.Graphics.DirectWrite
         unsafe void GetPixelsPerDip([Optional] void* clientDrawingContext, out float pixelsPerDip);
     }
 
-    [System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
     [ComImport()]
     [Guid("8339FDE3-106F-47AB-8373-1C6295EB10B3")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -400,7 +400,7 @@ namespace Windows.Win32.Graphics.DirectWrite
         uint GetFileCount();
     }
 
-    [System.Runtime.Versioning.SupportedOSPlatform("windows10.0.10240")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows10.0.10240")]
     [ComImport()]
     [Guid("53585141-D9F8-4095-8321-D73CF6BD116B")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -511,7 +511,7 @@ namespace Windows.Win32.Graphics.DirectWrite
     /// The base rendering-parameter getters are repeated with new so that
     /// GetGrayscaleEnhancedContrast lands in slot six after them.
     /// </summary>
-    [System.Runtime.Versioning.SupportedOSPlatform("windows8.0")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows8.0")]
     [ComImport()]
     [Guid("94413CF4-A6FC-4248-8B50-6674348FCAD3")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -540,7 +540,7 @@ namespace Windows.Win32.Graphics.DirectWrite
     /// All methods from both ancestors are repeated in native order, because the interop vtable
     /// only contains what this interface itself declares.
     /// </summary>
-    [System.Runtime.Versioning.SupportedOSPlatform("windows8.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows8.1")]
     [ComImport()]
     [Guid("F9D711C3-9777-40AE-87E8-3E5AF9BF0948")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -575,7 +575,7 @@ namespace Windows.Win32.Graphics.DirectWrite
     /// The chain of three ancestors is flattened here in native order, ending with
     /// GetRenderingMode1.
     /// </summary>
-    [System.Runtime.Versioning.SupportedOSPlatform("windows10.0.10240")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows10.0.10240")]
     [ComImport()]
     [Guid("B7924BAA-391B-412A-8C5C-E44CC2D867DC")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -614,7 +614,7 @@ namespace Windows.Win32.Graphics.DirectWrite
     /// Declaration order among these types in the file does not matter. Only the member order
     /// inside each interface defines the vtable.
     /// </summary>
-    [System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
+    [global::System.Runtime.Versioning.SupportedOSPlatform("windows6.1")]
     [ComImport()]
     [Guid("2F0DA53A-2ADD-47CD-82EE-D9EC34688E75")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
