@@ -46,7 +46,7 @@ internal static partial class PInvoke
     [DllImport("d2d1.dll", ExactSpelling = true)]
     [DefaultDllImportSearchPaths(DllImportSearchPath.System32)]
     [SupportedOSPlatform("windows6.1")]
-    internal static extern unsafe HRESULT D2D1CreateFactory(D2D1_FACTORY_TYPE factoryType, in Guid riid, [Optional] D2D1_FACTORY_OPTIONS* pFactoryOptions, [MarshalAs(UnmanagedType.IUnknown)] out object ppIFactory);
+    internal static extern unsafe HRESULT D2D1CreateFactory(D2D1_FACTORY_TYPE factoryType, Guid* riid, [Optional] D2D1_FACTORY_OPTIONS* pFactoryOptions, [MarshalAs(UnmanagedType.IUnknown)] out object ppIFactory);
 
     /// <summary>
     /// Takes the options by nullable value so callers outside an unsafe context can pass null for
@@ -56,7 +56,8 @@ internal static partial class PInvoke
     internal static unsafe HRESULT D2D1CreateFactory(D2D1_FACTORY_TYPE factoryType, in Guid riid, D2D1_FACTORY_OPTIONS? pFactoryOptions, out object ppIFactory)
     {
         D2D1_FACTORY_OPTIONS pFactoryOptionsLocal = pFactoryOptions ?? default;
-        return D2D1CreateFactory(factoryType, in riid, pFactoryOptions.HasValue ? &pFactoryOptionsLocal : null, out ppIFactory);
+        fixed (Guid* riidLocal = &riid)
+            return D2D1CreateFactory(factoryType, riidLocal, pFactoryOptions.HasValue ? &pFactoryOptionsLocal : null, out ppIFactory);
     }
 
     [DllImport("DWrite.dll", ExactSpelling = true)]

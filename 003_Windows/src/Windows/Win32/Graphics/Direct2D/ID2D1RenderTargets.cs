@@ -153,8 +153,13 @@ internal interface ID2D1RenderTarget : ID2D1Resource
     [PreserveSig]
     unsafe HRESULT EndDraw([Optional] ulong* tag1, [Optional] ulong* tag2);
 
+    /// <summary>
+    /// Natively this returns the struct by value. A C++ member function returns any struct through
+    /// a hidden pointer after this, which the runtime does not do for COM methods, so the hidden
+    /// pointer is declared as the out parameter.
+    /// </summary>
     [PreserveSig]
-    D2D1_PIXEL_FORMAT GetPixelFormat();
+    void GetPixelFormat(out D2D1_PIXEL_FORMAT __retVal);
 
     [PreserveSig]
     void SetDpi(float dpiX, float dpiY);
@@ -163,10 +168,10 @@ internal interface ID2D1RenderTarget : ID2D1Resource
     void GetDpi(out float dpiX, out float dpiY);
 
     [PreserveSig]
-    D2D_SIZE_F GetSize();
+    void GetSize(out D2D_SIZE_F __retVal);
 
     [PreserveSig]
-    D2D_SIZE_U GetPixelSize();
+    void GetPixelSize(out D2D_SIZE_U __retVal);
 
     [PreserveSig]
     uint GetMaximumBitmapSize();
@@ -312,7 +317,7 @@ internal interface ID2D1HwndRenderTarget : ID2D1Resource, ID2D1RenderTarget
     new unsafe HRESULT EndDraw([Optional] ulong* tag1, [Optional] ulong* tag2);
 
     [PreserveSig]
-    new D2D1_PIXEL_FORMAT GetPixelFormat();
+    new void GetPixelFormat(out D2D1_PIXEL_FORMAT __retVal);
 
     [PreserveSig]
     new void SetDpi(float dpiX, float dpiY);
@@ -321,10 +326,10 @@ internal interface ID2D1HwndRenderTarget : ID2D1Resource, ID2D1RenderTarget
     new void GetDpi(out float dpiX, out float dpiY);
 
     [PreserveSig]
-    new D2D_SIZE_F GetSize();
+    new void GetSize(out D2D_SIZE_F __retVal);
 
     [PreserveSig]
-    new D2D_SIZE_U GetPixelSize();
+    new void GetPixelSize(out D2D_SIZE_U __retVal);
 
     [PreserveSig]
     new uint GetMaximumBitmapSize();
@@ -482,7 +487,7 @@ internal interface ID2D1DCRenderTarget : ID2D1Resource, ID2D1RenderTarget
     new unsafe HRESULT EndDraw([Optional] ulong* tag1, [Optional] ulong* tag2);
 
     [PreserveSig]
-    new D2D1_PIXEL_FORMAT GetPixelFormat();
+    new void GetPixelFormat(out D2D1_PIXEL_FORMAT __retVal);
 
     [PreserveSig]
     new void SetDpi(float dpiX, float dpiY);
@@ -491,10 +496,10 @@ internal interface ID2D1DCRenderTarget : ID2D1Resource, ID2D1RenderTarget
     new void GetDpi(out float dpiX, out float dpiY);
 
     [PreserveSig]
-    new D2D_SIZE_F GetSize();
+    new void GetSize(out D2D_SIZE_F __retVal);
 
     [PreserveSig]
-    new D2D_SIZE_U GetPixelSize();
+    new void GetPixelSize(out D2D_SIZE_U __retVal);
 
     [PreserveSig]
     new uint GetMaximumBitmapSize();

@@ -73,8 +73,13 @@ internal interface ID2D1SolidColorBrush : ID2D1Resource, ID2D1Brush
     [PreserveSig]
     unsafe void SetColor(D2D1_COLOR_F* color);
 
+    /// <summary>
+    /// Natively this returns the struct by value. A C++ member function returns any struct through
+    /// a hidden pointer after this, which the runtime does not do for COM methods, so the hidden
+    /// pointer is declared as the out parameter.
+    /// </summary>
     [PreserveSig]
-    D2D1_COLOR_F GetColor();
+    void GetColor(out D2D1_COLOR_F __retVal);
 }
 
 [GeneratedCode("Microsoft.Windows.CsWin32", "0.3.162+1beb6ff56f.RR")]
@@ -105,11 +110,16 @@ internal interface ID2D1LinearGradientBrush : ID2D1Resource, ID2D1Brush
     [PreserveSig]
     void SetEndPoint(D2D_POINT_2F endPoint);
 
+    /// <summary>
+    /// Natively this returns the struct by value. A C++ member function returns any struct through
+    /// a hidden pointer after this, which the runtime does not do for COM methods, so the hidden
+    /// pointer is declared as the out parameter.
+    /// </summary>
     [PreserveSig]
-    D2D_POINT_2F GetStartPoint();
+    void GetStartPoint(out D2D_POINT_2F __retVal);
 
     [PreserveSig]
-    D2D_POINT_2F GetEndPoint();
+    void GetEndPoint(out D2D_POINT_2F __retVal);
 
     [PreserveSig]
     void GetGradientStopCollection(out ID2D1GradientStopCollection gradientStopCollection);
@@ -149,11 +159,16 @@ internal interface ID2D1RadialGradientBrush : ID2D1Resource, ID2D1Brush
     [PreserveSig]
     void SetRadiusY(float radiusY);
 
+    /// <summary>
+    /// Natively this returns the struct by value. A C++ member function returns any struct through
+    /// a hidden pointer after this, which the runtime does not do for COM methods, so the hidden
+    /// pointer is declared as the out parameter.
+    /// </summary>
     [PreserveSig]
-    D2D_POINT_2F GetCenter();
+    void GetCenter(out D2D_POINT_2F __retVal);
 
     [PreserveSig]
-    D2D_POINT_2F GetGradientOriginOffset();
+    void GetGradientOriginOffset(out D2D_POINT_2F __retVal);
 
     [PreserveSig]
     float GetRadiusX();
@@ -204,8 +219,13 @@ internal interface ID2D1Layer : ID2D1Resource
     [PreserveSig]
     new void GetFactory(out ID2D1Factory factory);
 
+    /// <summary>
+    /// Natively this returns the struct by value. A C++ member function returns any struct through
+    /// a hidden pointer after this, which the runtime does not do for COM methods, so the hidden
+    /// pointer is declared as the out parameter.
+    /// </summary>
     [PreserveSig]
-    D2D_SIZE_F GetSize();
+    void GetSize(out D2D_SIZE_F __retVal);
 }
 
 [GeneratedCode("Microsoft.Windows.CsWin32", "0.3.162+1beb6ff56f.RR")]
