@@ -28,6 +28,26 @@ public class ComposeColorMediaTests
         Assert.Equal(expected.B, got.B, 0.006f);
     }
 
+    private sealed class SwizzleCmyk : IColorTransform
+    {
+        public RgbColor Transform(ReadOnlySpan<float> c) => new(c[3], c[2], c[0]);
+    }
+
+    // Kept in this class so it never runs alongside the LUT test, which reads the default transform.
+    [Fact]
+    public void DeviceCmykFillGoesThroughTheReplacedTransform()
+    {
+        var saved = ColorManagement.DeviceCmyk;
+        ColorManagement.DeviceCmyk = new SwizzleCmyk();
+        try
+        {
+            var device = new RecordingDevice();
+            PageRenderer.Render(TestPdf.Page("0.1 0.2 0.3 0.4 k 0 0 1 1 re f"), device, new RenderOptions());
+            Assert.Equal(new RgbColor(0.4f, 0.3f, 0.1f), device.Named("FillPath").Single().Args[3]);
+        }
+        finally { ColorManagement.DeviceCmyk = saved; }
+    }
+
     [Theory]
     // Backdrop B,G,R = 200,100,50 under source 128,255,0, both opaque.
     [InlineData(BlendMode.Multiply, 100, 100, 0)]
