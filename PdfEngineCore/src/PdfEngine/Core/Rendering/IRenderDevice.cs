@@ -33,7 +33,8 @@ public interface IRenderDevice
     bool SupportsGlyphRuns { get; }
 
     /// <summary>Draws glyphs of a TrueType font natively; false when the device could not, so the
-    /// renderer falls back to <see cref="FillGlyph"/>.</summary>
+    /// renderer falls back to <see cref="FillGlyph"/>. <paramref name="textToDevice"/> maps em space (y up): glyph i is
+    /// drawn at font size 1 with its origin at (X, Y), i.e. as FillGlyph would with Translation(X, Y) × textToDevice.</summary>
     bool DrawGlyphRun(DeviceFont font, ReadOnlySpan<GlyphPlacement> glyphs, in Matrix textToDevice,
         RgbColor color, float alpha);
 
