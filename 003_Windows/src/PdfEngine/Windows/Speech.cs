@@ -8,6 +8,7 @@ using Windows.Media.SpeechSynthesis;
 namespace PdfEngine.Windows;
 
 /// <summary>A selectable text-to-speech voice.</summary>
+/// <remarks>Language and Gender are carried as plain strings, taken as the platform reports them.</remarks>
 public sealed record SpeechVoice(string Id, string DisplayName, string Language, string Gender);
 
 /// <summary>
