@@ -69,7 +69,7 @@ public sealed partial class PageRenderer
         bool sideways = rotate is 90 or 270;
         device.BeginPage(Pixels(sideways ? h : w), Pixels(sideways ? w : h), new RgbColor(1, 1, 1));
         var renderer = new PageRenderer(page.Document, device, options);
-        renderer._gs.Ctm = baseMatrix;
+        renderer._gs.Ctm = renderer._gs.PatternBase = baseMatrix;
         renderer.RunContent(page.GetContentBytes(), page.Resources);
         if (options.RenderAnnotations) renderer.DrawAnnotations(page, baseMatrix);
         device.EndPage();
