@@ -36,8 +36,9 @@ public sealed partial class PageRenderer
             bool handled = false;
             DrawFormHook(form, ref handled);
             if (handled) return;
+            var content = form.GetDecodedData();
             _formDepth++;
-            RunContent(form.GetDecodedData(), form.Dictionary.GetDict("Resources") ?? _resources);
+            RunContent(content, form.Dictionary.GetDict("Resources") ?? _resources);
             _formDepth--;
         }
         finally
