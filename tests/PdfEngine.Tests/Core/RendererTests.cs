@@ -33,6 +33,15 @@ public class RendererTests
         var stroke = device.Calls[3].Args;
         Assert.Equal(2, ((StrokeStyle)stroke[2]!).LineWidth);
         Assert.Equal(new RgbColor(0, 0, 1), stroke[3]);
+
+        // After h and re the current point is the subpath's start, and a segment begins a new subpath there.
+        var paths = Render(Page("10 10 m 100 10 l 100 100 l h 10 200 l S 150 150 50 50 re 150 280 l S")).Named("StrokePath")
+            .Select(c => (PdfPath)c.Args[0]!).ToList();
+        var (m, l, z) = (PathCommand.MoveTo, PathCommand.LineTo, PathCommand.Close);
+        Assert.Equal([m, l, l, z, m, l], paths[0].Commands);
+        Assert.Equal([10.0, 10, 10, 200], paths[0].Data.Skip(6));
+        Assert.Equal([m, l, l, l, z, m, l], paths[1].Commands);
+        Assert.Equal([150.0, 150, 150, 280], paths[1].Data.Skip(8));
     }
 
     [Fact]

@@ -245,7 +245,7 @@ public sealed partial class PageRenderer
 
     private void StartIfEmpty()
     {
-        if (_path.IsEmpty) _path.MoveTo(_startX = _curX, _startY = _curY);
+        if (_path.IsEmpty || _path.Commands[^1] == PathCommand.Close) _path.MoveTo(_startX = _curX, _startY = _curY);
     }
 
     private void NextLine(double tx, double ty) => _gs.TextMatrix = _gs.TextLineMatrix = Matrix.Translation(tx, ty).Multiply(_gs.TextLineMatrix);
