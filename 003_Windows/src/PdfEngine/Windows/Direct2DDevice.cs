@@ -540,7 +540,7 @@ public sealed partial class Direct2DDevice : IOffscreenDevice, IRenderDevice, ID
         // Non-Normal image blend modes composite over the backdrop rather than onto a
         // transparent layer. That cannot be expressed as a plain Direct2D blend, so:
         // read back the bounding region, composite in managed code, and draw the
-        // result back with source-over.
+        // result back with source-over, less the share of the backdrop that source-over adds.
         var rt = RequireTarget();
         // The image occupies the unit square in user space, so its device bounds are the CTM
         // applied to that square, trimmed to the page.
@@ -576,12 +576,17 @@ public sealed partial class Direct2DDevice : IOffscreenDevice, IRenderDevice, ID
         Suspend();
         byte[] backdrop = ReadRegion(x0, y0, w, h);
         Resume();
+        byte[] under = (byte[])backdrop.Clone();
 
         Compositor.CompositeInPlace(backdrop, fresh, mode, alpha);
 
-        // The composited bytes are drawn back opaque over their own region, so nearest-neighbour
-        // sampling and identity transform keep them pixel-aligned.
+        // The composite already holds the backdrop, and source-over lays (1 - source alpha) of it
+        // under the drawn bytes again, so that share is taken out first. Nearest-neighbour
+        // sampling and identity transform keep the bytes pixel-aligned with their region.
         var region = new RenderImage(w, h, backdrop, premultiplied: false);
+        float k = Math.Clamp(alpha, 0f, 1f);
+        for (int i = 0; i < backdrop.Length; i++)
+            backdrop[i] = (byte)Math.Clamp(backdrop[i] - (int)MathF.Round((1 - fresh[i | 3] / 255f * k) * under[i]), 0, 255);
         var identity = ToD2D(Matrix.Identity);
         rt.SetTransform(&identity);
         ID2D1Bitmap? bitmap = null;

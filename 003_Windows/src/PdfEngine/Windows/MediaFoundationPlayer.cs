@@ -65,6 +65,7 @@ public sealed class MediaFoundationPlayer : IMediaPlayer
             // A throwaway engine with an ownerless callback is used only for the probe; the owner
             // is null, so no event it raises reaches a player.
             engine = CreateEngine(new Notify(null), out var attributes);
+            Marshal.ReleaseComObject(attributes);
             var bstr = System.Runtime.InteropServices.Marshal.StringToBSTR(mime);
             try
             {

@@ -34,6 +34,8 @@ public sealed class WindowsSpeech : IDisposable
   /// exits without touching state or raising callbacks.
   /// </summary>
   private int _session;
+  /// <summary>Held while the playback loop or Stop changes the session and index.</summary>
+  private readonly object _gate = new();
   private Action<int>? _onSentence;
   private Action? _onDone;
 
@@ -84,9 +86,12 @@ public sealed class WindowsSpeech : IDisposable
       {
         _onSentence?.Invoke(_index);
         await PlayOneAsync(_sentences[_index], session).ConfigureAwait(false);
-        if (session != _session) return;                      // stopped / new session
-        if (IsPaused) return;                                 // paused — Resume() continues from _index
-        _index++;
+        lock (_gate)
+        {
+          if (session != _session) return;                    // stopped / new session
+          if (IsPaused) return;                               // paused — Resume() continues from _index
+          _index++;
+        }
       }
     }
     catch { /* synthesis failure */ }
@@ -116,10 +121,13 @@ public sealed class WindowsSpeech : IDisposable
       player.MediaFailed += (_, _) => done.TrySetResult(false);
       player.Source = global::Windows.Media.Core.MediaSource.CreateFromStream(stream, stream.ContentType);
       _player = player;
-      player.Play();
+      // A clip synthesized while paused waits for Resume() to play it.
+      if (!IsPaused) player.Play();
       // The timeout guards against a player that never raises MediaEnded or MediaFailed; e.g. a
-      // 500-character sentence waits at most 60 + 100 = 160 s.
-      await Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromSeconds(60 + text.Length / 5.0))).ConfigureAwait(false);
+      // 500-character sentence waits at most 60 + 100 = 160 s of playing. It starts again while
+      // paused, so a long pause keeps the clip for Resume().
+      while (await Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromSeconds(60 + text.Length / 5.0))).ConfigureAwait(false) != done.Task
+             && IsPaused && session == _session) { }
       if (!done.Task.IsCompleted) done.TrySetResult(false);
       // Only cleared if Stop or a later clip has not already replaced it.
       if (ReferenceEquals(_player, player)) _player = null;
@@ -140,8 +148,8 @@ public sealed class WindowsSpeech : IDisposable
   {
     if (!IsSpeaking || !IsPaused) return;
     IsPaused = false;
-    // If the live clip resumes, the paused PlayFromAsync loop has already returned, so nothing
-    // advances to the next sentence after it.
+    // A live clip (paused mid-sentence, or synthesized while paused) resumes, and the
+    // PlayFromAsync loop still waiting on it goes on to the next sentence when it ends.
     if (_player is { } p) { try { p.Play(); return; } catch { } }   // resume the clip mid-sentence
     // No clip in flight (e.g. paused between sentences) — continue with the next sentence.
     _index++;
@@ -151,11 +159,16 @@ public sealed class WindowsSpeech : IDisposable
 
   public void Stop()
   {
-    _session++;
-    // Captured before _index is reset, so onDone fires only when something was actually speaking.
-    bool was = IsSpeaking;
-    _index = -1; IsPaused = false;
-    var p = _player; _player = null;
+    bool was;
+    MediaPlayer? p;
+    lock (_gate)
+    {
+      _session++;
+      // Captured before _index is reset, so onDone fires only when something was actually speaking.
+      was = IsSpeaking;
+      _index = -1; IsPaused = false;
+      p = _player; _player = null;
+    }
     if (p != null) { try { p.Pause(); p.Dispose(); } catch { } }
     if (was) _onDone?.Invoke();
   }

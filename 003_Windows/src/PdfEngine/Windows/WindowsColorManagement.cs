@@ -54,7 +54,7 @@ public static partial class WindowsColorManagement
             CmykOutputTransforms.Factory = BuildOutputTransform;
             IsActive = true;
             ColorManagement.Description =
-                "Windows ICM" + (cmykProfile is null ? "" : $" (CMYK: {Path.GetFileName(cmykProfile)})");
+                "Windows ICM" + (CmykProfilePath is null ? "" : $" (CMYK: {Path.GetFileName(CmykProfilePath)})");
         }
         catch (Exception)
         {

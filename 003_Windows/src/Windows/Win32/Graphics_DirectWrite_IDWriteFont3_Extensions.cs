@@ -55,13 +55,13 @@ internal static class Graphics_DirectWrite_IDWriteFont3_Extensions
     /// The span's length is passed as the capacity; actualRangeCount reports how many ranges the
     /// font has, which can exceed the span. An empty span passes a count of zero.
     /// </summary>
-    internal static unsafe void GetUnicodeRanges(this global::Windows.Win32.Graphics.DirectWrite.IDWriteFont3 @this, global::System.Span<global::Windows.Win32.Graphics.DirectWrite.DWRITE_UNICODE_RANGE> unicodeRanges, out uint actualRangeCount)
+    internal static unsafe global::Windows.Win32.Foundation.HRESULT GetUnicodeRanges(this global::Windows.Win32.Graphics.DirectWrite.IDWriteFont3 @this, global::System.Span<global::Windows.Win32.Graphics.DirectWrite.DWRITE_UNICODE_RANGE> unicodeRanges, out uint actualRangeCount)
     {
         fixed (global::Windows.Win32.Graphics.DirectWrite.DWRITE_UNICODE_RANGE* unicodeRangesPointer = unicodeRanges)
         {
             // The span length is cast to uint; a span never has a negative length, so the cast
             // cannot wrap.
-            @this.GetUnicodeRanges((uint)unicodeRanges.Length, unicodeRangesPointer, out actualRangeCount);
+            return @this.GetUnicodeRanges((uint)unicodeRanges.Length, unicodeRangesPointer, out actualRangeCount);
         }
     }
 }

@@ -61,7 +61,8 @@ internal interface IDWriteFontFace2 : IDWriteFontFace1
     [MethodImpl(MethodImplOptions.PreserveSig)]
     unsafe void GetCaretMetrics(DWRITE_CARET_METRICS* caretMetrics);
 
-    unsafe void GetUnicodeRanges(uint maxRangeCount, [Optional] DWRITE_UNICODE_RANGE* unicodeRanges, out uint actualRangeCount);
+    [MethodImpl(MethodImplOptions.PreserveSig)]
+    unsafe HRESULT GetUnicodeRanges(uint maxRangeCount, [Optional] DWRITE_UNICODE_RANGE* unicodeRanges, out uint actualRangeCount);
 
     [MethodImpl(MethodImplOptions.PreserveSig)]
     BOOL IsMonospacedFont();

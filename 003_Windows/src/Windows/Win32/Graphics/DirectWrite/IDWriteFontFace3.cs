@@ -61,7 +61,8 @@ internal interface IDWriteFontFace3 : IDWriteFontFace2
     [MethodImpl(MethodImplOptions.PreserveSig)]
     new unsafe void GetCaretMetrics(DWRITE_CARET_METRICS* caretMetrics);
 
-    new unsafe void GetUnicodeRanges(uint maxRangeCount, [Optional] DWRITE_UNICODE_RANGE* unicodeRanges, out uint actualRangeCount);
+    [MethodImpl(MethodImplOptions.PreserveSig)]
+    new unsafe HRESULT GetUnicodeRanges(uint maxRangeCount, [Optional] DWRITE_UNICODE_RANGE* unicodeRanges, out uint actualRangeCount);
 
     [MethodImpl(MethodImplOptions.PreserveSig)]
     new BOOL IsMonospacedFont();

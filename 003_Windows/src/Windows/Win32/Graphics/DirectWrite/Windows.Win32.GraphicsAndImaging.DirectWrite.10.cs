@@ -60,7 +60,8 @@ namespace Windows.Win32.Graphics.DirectWrite
         /// Use the same two-pass sizing as any unicode-range query: first a null buffer for the
         /// count, then a filled buffer.
         /// </summary>
-        unsafe void GetUnicodeRanges(uint maxRangeCount, [global::System.Runtime.InteropServices.Optional] global::Windows.Win32.Graphics.DirectWrite.DWRITE_UNICODE_RANGE* unicodeRanges, out uint actualRangeCount);
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+        unsafe global::Windows.Win32.Foundation.HRESULT GetUnicodeRanges(uint maxRangeCount, [global::System.Runtime.InteropServices.Optional] global::Windows.Win32.Graphics.DirectWrite.DWRITE_UNICODE_RANGE* unicodeRanges, out uint actualRangeCount);
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
         global::Windows.Win32.Foundation.BOOL IsMonospacedFont();
         /// <summary>

@@ -57,9 +57,11 @@ namespace Windows.Win32.Graphics.DirectWrite
 
         /// <summary>
         /// Pass a null buffer with a maxRangeCount of zero to learn actualRangeCount, then allocate
-        /// that many ranges and call again.
+        /// that many ranges and call again; the first call returns E_NOT_SUFFICIENT_BUFFER rather
+        /// than throwing.
         /// </summary>
-        unsafe void GetUnicodeRanges(uint maxRangeCount, [global::System.Runtime.InteropServices.Optional] global::Windows.Win32.Graphics.DirectWrite.DWRITE_UNICODE_RANGE* unicodeRanges, out uint actualRangeCount);
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+        unsafe global::Windows.Win32.Foundation.HRESULT GetUnicodeRanges(uint maxRangeCount, [global::System.Runtime.InteropServices.Optional] global::Windows.Win32.Graphics.DirectWrite.DWRITE_UNICODE_RANGE* unicodeRanges, out uint actualRangeCount);
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
         global::Windows.Win32.Foundation.BOOL IsMonospacedFont();
 

@@ -395,11 +395,11 @@ internal partial interface IDWriteFont1 : IDWriteFont
 
     /// <summary>
     /// unicodeRanges may be null to ask only for the count in actualRangeCount. A buffer smaller
-    /// than the real count comes back as a failing HRESULT, which this declaration turns into an
-    /// exception. A size query therefore has to handle that exception and then call again with a
-    /// buffer of at least actualRangeCount entries.
+    /// than the real count comes back as a failing HRESULT, which this declaration returns. A size
+    /// query then calls again with a buffer of at least actualRangeCount entries.
     /// </summary>
-    unsafe void GetUnicodeRanges(uint maxRangeCount, [global::System.Runtime.InteropServices.Optional()] DWRITE_UNICODE_RANGE* unicodeRanges, out uint actualRangeCount);
+    [global::System.Runtime.InteropServices.PreserveSig()]
+    unsafe Windows.Win32.Foundation.HRESULT GetUnicodeRanges(uint maxRangeCount, [global::System.Runtime.InteropServices.Optional()] DWRITE_UNICODE_RANGE* unicodeRanges, out uint actualRangeCount);
 
     [global::System.Runtime.InteropServices.PreserveSig()]
     Windows.Win32.Foundation.BOOL IsMonospacedFont();
@@ -450,7 +450,8 @@ internal partial interface IDWriteFont2 : IDWriteFont, IDWriteFont1
     [global::System.Runtime.InteropServices.PreserveSig()]
     new unsafe void GetPanose(DWRITE_PANOSE* panose);
 
-    new unsafe void GetUnicodeRanges(uint maxRangeCount, [global::System.Runtime.InteropServices.Optional()] DWRITE_UNICODE_RANGE* unicodeRanges, out uint actualRangeCount);
+    [global::System.Runtime.InteropServices.PreserveSig()]
+    new unsafe Windows.Win32.Foundation.HRESULT GetUnicodeRanges(uint maxRangeCount, [global::System.Runtime.InteropServices.Optional()] DWRITE_UNICODE_RANGE* unicodeRanges, out uint actualRangeCount);
 
     [global::System.Runtime.InteropServices.PreserveSig()]
     new Windows.Win32.Foundation.BOOL IsMonospacedFont();
