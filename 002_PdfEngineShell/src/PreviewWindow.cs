@@ -36,6 +36,8 @@ public sealed class PreviewWindow
     private readonly List<(byte[] Pixels, int Width, int Height)> _pages = new();
     private byte[]? _data;
     private int _scroll;
+    /// <summary>Wheel travel times 48 px not yet scrolled, under one pixel (120).</summary>
+    private int _wheel;
     private int _renderedWidth;
     private int _maxPages = 20;
 
@@ -176,8 +178,11 @@ public sealed class PreviewWindow
                 // is only 16 bits wide.
                 case WM_VSCROLL: self.OnScroll((int)(wParam.ToInt64() & 0xFFFF), (int)((wParam.ToInt64() >> 16) & 0xFFFF)); return 0;
                 // The wheel delta is signed in the high word. One notch (120) scrolls 48 px, and
-                // wheel-up is positive, so it is negated.
-                case WM_MOUSEWHEEL: self.ScrollBy(-((short)((wParam.ToInt64() >> 16) & 0xFFFF)) / 120 * 48); return 0;
+                // wheel-up is positive, so it is negated. What falls short of a whole pixel is
+                // kept for the next message, so small high-resolution deltas add up.
+                case WM_MOUSEWHEEL:
+                    self._wheel -= (short)((wParam.ToInt64() >> 16) & 0xFFFF) * 48;
+                    self.ScrollBy(self._wheel / 120); self._wheel %= 120; return 0;
             }
         }
         catch { /* keep the message pump alive */ }

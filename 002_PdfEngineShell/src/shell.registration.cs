@@ -147,7 +147,7 @@ public static class ShellRegistration
         // the two.
         if (appId != null) clsidKey.SetValue("AppID", appId);
         else
-            clsidKey.SetValue("DisableProcessIsolation", 0, RegistryValueKind.DWord);
+            clsidKey.SetValue("DisableProcessIsolation", 1, RegistryValueKind.DWord);
         using var host = clsidKey.CreateSubKey("InProcServer32")!;
         host.SetValue("", dll);           // the comhost, as seen from the CLSID
         // Both lets COM create the object in either apartment model without marshalling.
