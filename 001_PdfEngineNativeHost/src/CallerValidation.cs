@@ -3,7 +3,7 @@ using PdfEngine.Windows;
 namespace PdfEngine.NativeHost;
 
 // Chrome and Firefox identify the *caller* of a native messaging host
-// differently on the command line [K03]:
+// differently on the command line:
 //   chrome:  host <chrome-extension://EXTENSION_ID/>
 //   firefox: host <manifest-path.json> <extension-id> [<setup-run>]
 public sealed record Caller(bool IsFirefox, string ExtensionId)
@@ -52,7 +52,7 @@ public static class CallerValidation
 
     // Chrome ids are derived from the manifest key and can be computed
     // exactly; Firefox ids are random and only the manifest's
-    // allowed_extensions list can vouch for them [K03].
+    // allowed_extensions list can vouch for them.
     public static bool IsAllowed(
         Caller? caller,
         IEnumerable<string> chromiumIds,

@@ -26,7 +26,7 @@ public sealed class HostOptions
     // A queue idle this long is swept.
     public TimeSpan IdleTimeout { get; init; } = TimeSpan.FromMinutes(10);
 
-    // Response framing deadlines [K14].
+    // Response framing deadlines.
     public TimeSpan WriteTimeout { get; init; } = TimeSpan.FromMinutes(1);
 
     // Backstop for a hung render. The extension disables its own actions
@@ -43,6 +43,6 @@ public sealed class HostRequestException : Exception
     public HostRequestException(string code, string message) : base(message) =>
         Code = code;
 
-    // Machine-readable, surfaced to the extension as errorCode [K14].
+    // Machine-readable, surfaced to the extension as errorCode.
     public string Code { get; }
 }

@@ -88,7 +88,7 @@ public sealed partial class PageRenderer
     /// <summary>True inside marked content that optional content hides: nothing may be painted, state still changes.</summary>
     private bool Hidden => _hiddenCount > 0;
 
-    // Extension points filled by the text (issue 5) and pattern/transparency (issue 6) parts.
+    // Extension points filled by the text and pattern/transparency parts.
 
     /// <summary>Tj, ', " (a string) and TJ (an array), after the text state they imply is set; called even when
     /// <see cref="Hidden"/>, so the pen still advances.</summary>

@@ -1,6 +1,3 @@
-// ============================================================
-// ADDITIONAL DWRITE INTERFACE STUBS
-// ============================================================
 using System;
 using System.Runtime.InteropServices;
 using Windows.Win32.Foundation;
