@@ -7,7 +7,7 @@ namespace PdfEngine.Shell;
 internal static class PageRaster
 {
     [StructLayout(LayoutKind.Sequential)]
-    private struct BITMAPINFO
+    private struct BITMAPINFOHEADER
     {
         public int biSize, biWidth, biHeight;
         public short biPlanes, biBitCount;
@@ -15,7 +15,7 @@ internal static class PageRaster
     }
 
     [DllImport("gdi32.dll")]
-    private static extern nint CreateDIBSection(nint hdc, ref BITMAPINFO pbmi, uint usage, out nint ppvBits,
+    private static extern nint CreateDIBSection(nint hdc, ref BITMAPINFOHEADER pbmi, uint usage, out nint ppvBits,
         nint hSection, uint offset);
 
     /// <summary>Rasterizes <paramref name="page"/> so its crop box fits in <paramref name="boxPx"/>.</summary>
@@ -40,9 +40,9 @@ internal static class PageRaster
     /// <summary>Wraps pre-multiplied BGRA pixels in a 32bpp top-down GDI section bitmap.</summary>
     public static nint ToHBitmap(byte[] pixels, int width, int height)
     {
-        var bmi = new BITMAPINFO
+        var bmi = new BITMAPINFOHEADER
         {
-            biSize = Marshal.SizeOf<BITMAPINFO>(), biWidth = width, biHeight = -height, biPlanes = 1, biBitCount = 32,
+            biSize = Marshal.SizeOf<BITMAPINFOHEADER>(), biWidth = width, biHeight = -height, biPlanes = 1, biBitCount = 32,
         };
         nint hbitmap = CreateDIBSection(nint.Zero, ref bmi, 0, out nint bits, nint.Zero, 0);
         if (hbitmap == nint.Zero || bits == nint.Zero) throw new InvalidOperationException("CreateDIBSection failed");

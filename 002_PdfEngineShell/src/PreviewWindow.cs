@@ -4,7 +4,7 @@ namespace PdfEngine.Shell;
 
 /// <summary>
 /// The preview pane's child window: a continuous column of rendered pages with native
-/// scrolling. It owns no document; the handler feeds it rendered tiles.
+/// scrolling. It keeps the document's bytes and renders its own pages.
 /// </summary>
 public sealed class PreviewWindow
 {

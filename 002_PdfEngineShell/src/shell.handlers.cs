@@ -34,11 +34,11 @@ public sealed class ThumbnailProvider : IInitializeWithStream, IThumbnailProvide
         if (_data == null) throw new COMException("not initialized", E_FAIL);
         // Requested sizes are clamped to 16..1024: a request of 4 renders at 16, and one of 2560
         // renders at 1024.
-        var (rgba, w, h) = RenderFile(_data, (int)Math.Clamp(cx, 16u, 1024u));
-        phbmp = PageRaster.ToHBitmap(rgba, w, h);
+        var (pixels, w, h) = RenderFile(_data, (int)Math.Clamp(cx, 16u, 1024u));
+        phbmp = PageRaster.ToHBitmap(pixels, w, h);
     }
 
-    public static (byte[] rgba, int width, int height) RenderFile(byte[] data, int size)
+    public static (byte[] pixels, int width, int height) RenderFile(byte[] data, int size)
     {
         // The shell's job is throughput: one page, scaled to the request, and
         // NOTHING else.
