@@ -10,7 +10,7 @@ namespace PdfEngine.Windows;
 /// <summary>
 /// Registration model for the browser integration host.
 /// A browser launches <see cref="HostExe"/> as a native-messaging host; the host's
-/// manifest registry key for each browser points at the DaldaVan.json manifest.
+/// manifest registry key for each browser points at its manifest file (see <see cref="ManifestFileName"/>).
 ///
 /// The permission boundary is the manifest itself: only extension IDs listed in it
 /// may speak to the host.
@@ -102,7 +102,7 @@ public static class BrowserIntegration
     public static string ChromiumManifestJson(string hostPath, IEnumerable<string> extensionIds,
         string hostName = HostName) => WriteJson(w =>
     {
-        Common(w, hostName, hostPath);
+        WriteCommonFields(w, hostName, hostPath);
         w.WriteStartArray("allowed_origins");
         // Duplicates are dropped with ordinal comparison. An empty sequence writes an empty array,
         // and with the default empty StoreExtensionIds that means no extension is admitted.
@@ -115,14 +115,14 @@ public static class BrowserIntegration
     public static string FirefoxManifestJson(string hostPath, IEnumerable<string> addonIds,
         string hostName = HostName) => WriteJson(w =>
     {
-        Common(w, hostName, hostPath);
+        WriteCommonFields(w, hostName, hostPath);
         w.WriteStartArray("allowed_extensions");
         foreach (var id in addonIds.Distinct(StringComparer.Ordinal))
             w.WriteStringValue(id);
         w.WriteEndArray();
     });
 
-    private static void Common(Utf8JsonWriter w, string hostName, string hostPath)
+    private static void WriteCommonFields(Utf8JsonWriter w, string hostName, string hostPath)
     {
         w.WriteString("name", hostName);
         w.WriteString("description", "DaldaVan browser integration");

@@ -226,8 +226,7 @@ public sealed partial class Direct2DDevice : IOffscreenDevice, IRenderDevice, ID
         };
         rt.CreateBitmapBrush(maskBitmap, &brushProps, null, out var maskBrush);
 
-        var entry = new LayerEntry { MaskBitmap = maskBitmap, MaskBrush = maskBrush };
-        PushLayer(entry);
+        PushLayer(new LayerEntry { MaskBitmap = maskBitmap, MaskBrush = maskBrush });
     }
 
     private void PushGeometryLayer(ID2D1Geometry geometry, D2D_MATRIX_3X2_F maskTransform)
@@ -455,8 +454,8 @@ public sealed partial class Direct2DDevice : IOffscreenDevice, IRenderDevice, ID
         var rt = RequireTarget();
         // The path is transformed on the CPU so the geometry is in device space; the brush carries
         // its own tile-to-device transform, and the target transform is identity.
-        var clipPath = path.Transform(in ctm);
-        var geometry = BuildGeometry(clipPath, rule);
+        var devicePath = path.Transform(in ctm);
+        var geometry = BuildGeometry(devicePath, rule);
         ID2D1BitmapBrush? brush = null;
         try
         {
@@ -514,8 +513,8 @@ public sealed partial class Direct2DDevice : IOffscreenDevice, IRenderDevice, ID
             // when it is magnified; everything else is sampled linearly.
             double scaleX = ctm.XScale / image.Width;
             double scaleY = ctm.YScale / image.Height;
-            bool downsampling = scaleX > 1.0 || scaleY > 1.0;
-            var interpolation = !image.Interpolate && downsampling
+            bool magnified = scaleX > 1.0 || scaleY > 1.0;
+            var interpolation = !image.Interpolate && magnified
                 ? D2D1_BITMAP_INTERPOLATION_MODE.D2D1_BITMAP_INTERPOLATION_MODE_NEAREST_NEIGHBOR
                 : D2D1_BITMAP_INTERPOLATION_MODE.D2D1_BITMAP_INTERPOLATION_MODE_LINEAR;
 
@@ -677,9 +676,8 @@ public sealed partial class Direct2DDevice : IOffscreenDevice, IRenderDevice, ID
         IWICFormatConverter? converter = null;
         try
         {
-            const uint GenericWrite = 0x40000000;
             fixed (char* p = path)
-                stream.InitializeFromFilename(p, GenericWrite);
+                stream.InitializeFromFilename(p, (uint)GENERIC_ACCESS_RIGHTS.GENERIC_WRITE);
             encoder.Initialize(stream, WICBitmapEncoderCacheOption.WICBitmapEncoderNoCache);
 
             IPropertyBag2? options = null;

@@ -3,7 +3,6 @@ using PdfEngine.Core.Rendering;
 using Windows.Win32;
 using Windows.Win32.Graphics.DirectWrite;
 using Windows.Win32.System.Com;
-using DWriteFactory5 = Windows.Win32.Graphics.DirectWrite.IDWriteFactory5;
 
 namespace PdfEngine.Windows;
 
@@ -21,7 +20,7 @@ internal static unsafe class DirectWriteFonts
     /// </summary>
     private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<DeviceFont, FaceBox> s_faces = new();
 
-    private static DWriteFactory5? s_factory;
+    private static IDWriteFactory5? s_factory;
     private static IDWriteInMemoryFontFileLoader? s_loader;
     private static bool s_unavailable;
 
@@ -127,17 +126,17 @@ internal static unsafe class DirectWriteFonts
 
             try
             {
-                Guid iid = typeof(DWriteFactory5).GUID;
+                Guid iid = typeof(IDWriteFactory5).GUID;
                 PInvoke.DWriteCreateFactory(
                         DWRITE_FACTORY_TYPE.DWRITE_FACTORY_TYPE_SHARED,
                         in iid,
                         out object unk)
                     .ThrowOnFailure();
-                var factory = (DWriteFactory5)unk;
+                var factory = (IDWriteFactory5)unk;
 
                 factory.CreateInMemoryFontFileLoader(out IDWriteInMemoryFontFileLoader loader);
                 // A loader must be registered with the factory before
-                // CreateInMemoryFontFileReference on line 80 can hand out references that use it.
+                // CreateInMemoryFontFileReference in TryGetFace can hand out references that use it.
                 factory.RegisterFontFileLoader(loader);
 
                 s_loader = loader;

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Windows.Win32;
 using Windows.Win32.Foundation;
+using Windows.Win32.Graphics.Dxgi.Common;
 using Windows.Win32.Graphics.Imaging;
 using Windows.Win32.Media.MediaFoundation;
 using Windows.Win32.System.Com;
@@ -25,7 +26,6 @@ public sealed class MediaFoundationPlayer : IMediaPlayer
     /// 16: 2 &lt;&lt; 16 is 0x20000, plus 112 (0x70) gives 0x00020070.
     /// </summary>
     private const uint MfVersion = (2 << 16) | 112;        // 0x00020070
-    private const uint DxgiFormatB8G8R8A8 = 87;
     private static int s_started;
     private static readonly object s_startLock = new();
 
@@ -81,10 +81,9 @@ public sealed class MediaFoundationPlayer : IMediaPlayer
             // Some builds of mfmediaengine refuse the probe and fail instead of answering
             // NOT_SUPPORTED. Fall back to the containers and codecs Media Foundation is
             // known to handle, so audio still plays on those machines.
-            var known = PdfEngine.Core.Media.MediaTypes.Normalize(mime) is
+            return PdfEngine.Core.Media.MediaTypes.Normalize(mime) is
                 "audio/wav" or "audio/mp4" or "video/mp4" or "audio/aac" or "audio/mpeg"
                 or "video/3gpp" or "audio/x-ms-wma" or "video/x-ms-wmv" or "video/x-msvideo";
-            return known;
         }
         finally
         {
@@ -128,7 +127,7 @@ public sealed class MediaFoundationPlayer : IMediaPlayer
         var cb = PInvoke.MF_MEDIA_ENGINE_CALLBACK;
         attributes.SetUnknown(&cb, notify);
         var fmt = PInvoke.MF_MEDIA_ENGINE_VIDEO_OUTPUT_FORMAT;
-        attributes.SetUINT32(&fmt, DxgiFormatB8G8R8A8);
+        attributes.SetUINT32(&fmt, (uint)DXGI_FORMAT.DXGI_FORMAT_B8G8R8A8_UNORM);
         var factoryIid = typeof(IMFMediaEngineClassFactory).GUID;
         PInvoke.CoCreateInstance(PInvoke.CLSID_MFMediaEngineClassFactory,
             null, CLSCTX.CLSCTX_INPROC_SERVER, factoryIid,
@@ -484,8 +483,7 @@ public sealed class MediaFoundationPlayer : IMediaPlayer
     private unsafe void CopyFrame(MediaSurface surface)
     {
         var rect = new WICRect { X = 0, Y = 0, Width = _frameW, Height = _frameH };
-        // Lock flag 1 requests read access.
-        _frame!.Lock(&rect, 1u, out var mapped);
+        _frame!.Lock(&rect, (uint)WICBitmapLockFlags.WICBitmapLockRead, out var mapped);
         try
         {
             mapped.GetStride(out var srcStride);
@@ -494,11 +492,10 @@ public sealed class MediaFoundationPlayer : IMediaPlayer
             // Four bytes per pixel; the source and destination strides can differ, so each row is
             // copied separately.
             var rowBytes = _frameW * 4;
-            byte* s = src;
             byte* d = (byte*)surface.Pixels;
             for (int y = 0; y < _frameH; y++)
             {
-                Buffer.MemoryCopy(s + (long)y * srcStride, d + (long)y * surface.Stride, rowBytes, rowBytes);
+                Buffer.MemoryCopy(src + (long)y * srcStride, d + (long)y * surface.Stride, rowBytes, rowBytes);
                 // The renderer expects an opaque bitmap.
                 var row = d + (long)y * surface.Stride;
                 // Byte 3 of each BGRA pixel is alpha, and it is forced to 255.

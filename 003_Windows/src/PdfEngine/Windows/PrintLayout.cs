@@ -177,11 +177,11 @@ public static class PrintLayout
             }
 
             // Consecutive tiles share `Overlap` points of the enlarged page.
-            double stride = Math.Max(1, cw - s.Overlap);
+            double strideW = Math.Max(1, cw - s.Overlap);
             double strideH = Math.Max(1, ch - s.Overlap);
             // Example: tileW 1190, cw 575 and overlap 20 give a stride of 555, and ceil(1170 /
             // 555) = 3 columns.
-            int cols = Math.Max(1, (int)Math.Ceiling((tileW - s.Overlap) / stride));
+            int cols = Math.Max(1, (int)Math.Ceiling((tileW - s.Overlap) / strideW));
             int rows = Math.Max(1, (int)Math.Ceiling((tileH - s.Overlap) / strideH));
 
             for (int ty = 0; ty < rows; ty++)
@@ -189,7 +189,7 @@ public static class PrintLayout
                 {
                     // Tile offsets are in enlarged points, so they are divided by scale to crop
                     // the unscaled source page.
-                    double srcX = tx * stride / scale;      // crop at SOURCE-page coordinates
+                    double srcX = tx * strideW / scale;      // crop at SOURCE-page coordinates
                     double srcY = ty * strideH / scale;
                     // The last column and row crop only what is left of the page, so those tiles
                     // come out narrower or shorter.

@@ -159,18 +159,18 @@ public sealed class WindowsSpeech : IDisposable
 
   public void Stop()
   {
-    bool was;
+    bool wasSpeaking;
     MediaPlayer? p;
     lock (_gate)
     {
       _session++;
       // Captured before _index is reset, so onDone fires only when something was actually speaking.
-      was = IsSpeaking;
+      wasSpeaking = IsSpeaking;
       _index = -1; IsPaused = false;
       p = _player; _player = null;
     }
     if (p != null) { try { p.Pause(); p.Dispose(); } catch { } }
-    if (was) _onDone?.Invoke();
+    if (wasSpeaking) _onDone?.Invoke();
   }
 
   public void Dispose() { Stop(); _synth.Dispose(); }

@@ -187,9 +187,9 @@ public sealed class XpsVectorDevice : IRenderDevice, IDisposable
 
     // RgbColor is sRGB, so byte channels (not scRGB, which is linear) carry it unchanged.
     private static SolidColorBrush Fill(RgbColor c, float alpha)
-        => Frozen(new SolidColorBrush(Color.FromArgb(Byte(alpha), Byte(c.R), Byte(c.G), Byte(c.B))));
+        => Frozen(new SolidColorBrush(Color.FromArgb(ToByte(alpha), ToByte(c.R), ToByte(c.G), ToByte(c.B))));
 
-    private static byte Byte(float v) => (byte)Math.Round(RgbColor.Clamp01(v) * 255);
+    private static byte ToByte(float v) => (byte)Math.Round(RgbColor.Clamp01(v) * 255);
 
     private static Pen MakePen(StrokeStyle style, Brush brush)
     {
@@ -261,14 +261,14 @@ public sealed class XpsVectorDevice : IRenderDevice, IDisposable
     {
         private readonly DrawingVisual _visual = new();
         private readonly DrawingContext _ctx;
-        private readonly XpsVectorDevice _d;
+        private readonly XpsVectorDevice _device;
         private bool _closed;
 
         public Offscreen(int widthPx, int heightPx)
         {
             _ctx = _visual.RenderOpen();
-            _d = new XpsVectorDevice(_ctx);
-            _d.BeginPage(widthPx, heightPx, null);
+            _device = new XpsVectorDevice(_ctx);
+            _device.BeginPage(widthPx, heightPx, null);
         }
 
         public RenderImage ToImage()
@@ -285,28 +285,28 @@ public sealed class XpsVectorDevice : IRenderDevice, IDisposable
         {
             // The visual holds the drawing only once its context is closed, which may happen only once.
             if (_closed) return;
-            _d.EndPage();
+            _device.EndPage();
             _ctx.Close();
             _closed = true;
         }
 
-        public int Width => _d.Width;
-        public int Height => _d.Height;
+        public int Width => _device.Width;
+        public int Height => _device.Height;
         public bool SupportsGlyphRuns => false;
-        public void BeginPage(int widthPx, int heightPx, RgbColor? background) => _d.BeginPage(widthPx, heightPx, background);
-        public void EndPage() => _d.EndPage();
-        public void Save() => _d.Save();
-        public void Restore() => _d.Restore();
-        public void Clip(PdfPath path, in Matrix ctm, FillRule rule) => _d.Clip(path, ctm, rule);
-        public void ClipToStroke(PdfPath path, in Matrix ctm, StrokeStyle style) => _d.ClipToStroke(path, ctm, style);
-        public void PushSoftMask(RenderImage mask) => _d.PushSoftMask(mask);
-        public void FillPath(PdfPath path, in Matrix ctm, FillRule rule, RgbColor color, float alpha) => _d.FillPath(path, ctm, rule, color, alpha);
-        public void StrokePath(PdfPath path, in Matrix ctm, StrokeStyle style, RgbColor color, float alpha) => _d.StrokePath(path, ctm, style, color, alpha);
-        public void FillGlyph(PdfPath glyph, in Matrix glyphToDevice, RgbColor color, float alpha) => _d.FillGlyph(glyph, glyphToDevice, color, alpha);
+        public void BeginPage(int widthPx, int heightPx, RgbColor? background) => _device.BeginPage(widthPx, heightPx, background);
+        public void EndPage() => _device.EndPage();
+        public void Save() => _device.Save();
+        public void Restore() => _device.Restore();
+        public void Clip(PdfPath path, in Matrix ctm, FillRule rule) => _device.Clip(path, ctm, rule);
+        public void ClipToStroke(PdfPath path, in Matrix ctm, StrokeStyle style) => _device.ClipToStroke(path, ctm, style);
+        public void PushSoftMask(RenderImage mask) => _device.PushSoftMask(mask);
+        public void FillPath(PdfPath path, in Matrix ctm, FillRule rule, RgbColor color, float alpha) => _device.FillPath(path, ctm, rule, color, alpha);
+        public void StrokePath(PdfPath path, in Matrix ctm, StrokeStyle style, RgbColor color, float alpha) => _device.StrokePath(path, ctm, style, color, alpha);
+        public void FillGlyph(PdfPath glyph, in Matrix glyphToDevice, RgbColor color, float alpha) => _device.FillGlyph(glyph, glyphToDevice, color, alpha);
         public bool DrawGlyphRun(DeviceFont font, ReadOnlySpan<GlyphPlacement> glyphs, in Matrix textToDevice, RgbColor color, float alpha) => false;
-        public void FillTiled(PdfPath path, in Matrix ctm, FillRule rule, RenderImage tile, in Matrix tileToDevice, float alpha) => _d.FillTiled(path, ctm, rule, tile, tileToDevice, alpha);
-        public void DrawImage(RenderImage image, in Matrix ctm, float alpha) => _d.DrawImage(image, ctm, alpha);
-        public void CompositeImage(RenderImage image, in Matrix ctm, BlendMode mode, float alpha) => _d.CompositeImage(image, ctm, mode, alpha);
-        public IOffscreenDevice CreateOffscreen(int widthPx, int heightPx) => _d.CreateOffscreen(widthPx, heightPx);
+        public void FillTiled(PdfPath path, in Matrix ctm, FillRule rule, RenderImage tile, in Matrix tileToDevice, float alpha) => _device.FillTiled(path, ctm, rule, tile, tileToDevice, alpha);
+        public void DrawImage(RenderImage image, in Matrix ctm, float alpha) => _device.DrawImage(image, ctm, alpha);
+        public void CompositeImage(RenderImage image, in Matrix ctm, BlendMode mode, float alpha) => _device.CompositeImage(image, ctm, mode, alpha);
+        public IOffscreenDevice CreateOffscreen(int widthPx, int heightPx) => _device.CreateOffscreen(widthPx, heightPx);
     }
 }

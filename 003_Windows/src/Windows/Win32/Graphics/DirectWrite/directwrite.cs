@@ -51,7 +51,7 @@ internal partial interface IDWriteFactory4 : IDWriteFactory, IDWriteFactory1, ID
     /// must not exceed fontFiles.Length, or native code reads past the marshalled array. faceIndex
     /// selects a face inside a collection file and is zero for single-face files.
     /// </summary>
-    new void CreateFontFace(DWRITE_FONT_FACE_TYPE fontFaceType, uint numberOfFiles, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = (short)1)] IDWriteFontFile[] fontFiles, uint faceIndex, DWRITE_FONT_SIMULATIONS fontFaceSimulationFlags, [global::System.Runtime.InteropServices.Out()] out IDWriteFontFace fontFace);
+    new void CreateFontFace(DWRITE_FONT_FACE_TYPE fontFaceType, uint numberOfFiles, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = 1)] IDWriteFontFile[] fontFiles, uint faceIndex, DWRITE_FONT_SIMULATIONS fontFaceSimulationFlags, [global::System.Runtime.InteropServices.Out()] out IDWriteFontFace fontFace);
 
     new void CreateRenderingParams([global::System.Runtime.InteropServices.Out()] out IDWriteRenderingParams renderingParams);
 
@@ -180,7 +180,7 @@ internal partial interface IDWriteFactory5 : IDWriteFactory, IDWriteFactory1, ID
 
     new unsafe void CreateCustomFontFileReference(void* fontFileReferenceKey, uint fontFileReferenceKeySize, IDWriteFontFileLoader fontFileLoader, [global::System.Runtime.InteropServices.Out()] out IDWriteFontFile fontFile);
 
-    new void CreateFontFace(DWRITE_FONT_FACE_TYPE fontFaceType, uint numberOfFiles, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = (short)1)] IDWriteFontFile[] fontFiles, uint faceIndex, DWRITE_FONT_SIMULATIONS fontFaceSimulationFlags, [global::System.Runtime.InteropServices.Out()] out IDWriteFontFace fontFace);
+    new void CreateFontFace(DWRITE_FONT_FACE_TYPE fontFaceType, uint numberOfFiles, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = 1)] IDWriteFontFile[] fontFiles, uint faceIndex, DWRITE_FONT_SIMULATIONS fontFaceSimulationFlags, [global::System.Runtime.InteropServices.Out()] out IDWriteFontFace fontFace);
 
     new void CreateRenderingParams([global::System.Runtime.InteropServices.Out()] out IDWriteRenderingParams renderingParams);
 
